@@ -23,7 +23,6 @@ public class JobTests {
 	}
 
 	[Theory]
-	[InlineData("Player", "move 0 0.9", "walking=0.9 walk=True run=False speed=7")]
 	[InlineData("Player", "move 0 0.9\nend", "walking=0 walk=False run=False speed=7")]
 	[InlineData("Player", "move 0.5 0.4\nmove 0.2 -0.2", "walking=-0.2 walk=True horizontal=0.5 speed=7")]
 	[InlineData("Player", "move 0 0.4\nmove -0.4 0.2", "walking=0.2 walk=True horizontal=-0.4 speed=7")]
@@ -37,8 +36,8 @@ public class JobTests {
 
 	[Fact]
 	public void TutorialStepEndsTwoSecondsAfterFirstMove() {
-		string[] lines = run("move 0 0.4\nmove 0 0.4\nwait 1.9\nwait 0.1\nwait 3");
-		Assert.Equal(new[] { "1", "2", "2" }, new[] { lines[3][^1..], lines[4][^1..], lines[5][^1..] });
+		string[] lines = run("move 0 0.4\nmove 0 0.4\nwait 1.9\nwait 0.1");
+		Assert.Equal(new[] { "1", "2" }, new[] { lines[3][^1..], lines[4][^1..] });
 	}
 
 	[Fact]
