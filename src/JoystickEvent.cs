@@ -61,8 +61,8 @@ public class JoystickEvent : MonoBehaviour {
         // Jump state is read from players[0], which need not be this object.
         isJumping = player.GetComponent<PlayerInputControllerC>().alwJump;
         if (!isJumping) { 
-            GetComponent<Animator>().SetFloat("walking", move.joystickAxis.y);
             if (move.joystickName == "Move_Turn_Joystick1") { 
+                GetComponent<Animator>().SetFloat("walking", move.joystickAxis.y);
       
                 // A y axis of exactly 0 matches neither branch, so walk and run flags stay
                 // unchanged.
@@ -70,6 +70,7 @@ public class JoystickEvent : MonoBehaviour {
                   
                     easyJoystick.GetComponent<EasyJoystick>().speed.y = 7.0f;
                     GetComponent<Animator>().SetBool("walk", true);
+                    GetComponent<Animator>().SetBool("run", false);
 
                     // Inside ±0.3 "horizontal" is not reset and keeps its previous value.
                     if (move.joystickAxis.x > 0.3 || move.joystickAxis.x < -0.3) {

@@ -24,8 +24,9 @@ public class JobTests {
 
 	[Theory]
 	[InlineData("Player", "move 0 0.9\nend", "walking=0 walk=False run=False speed=7")]
-	[InlineData("Player", "move 0.5 0.4\nmove 0.2 -0.2", "walking=-0.2 walk=True horizontal=0.5 speed=7")]
-	[InlineData("Player", "move 0 0.4\nmove -0.4 0.2", "walking=0.2 walk=True horizontal=-0.4 speed=7")]
+	[InlineData("Player", "move 0.5 0.4\nmove 0.2 -0.2", "walking=-0.2 walk=True run=False horizontal=0.5 speed=7")]
+	[InlineData("Player", "move 0 0.4\nmove -0.4 0.2", "walking=0.2 walk=True run=False horizontal=-0.4 speed=7")]
+	[InlineData("Player", "run\nmove 0 0.9\nmove 0 0.4", "walking=0.4 run=False walk=True speed=7")]
 	[InlineData("Player", "move 0 0.9\nmove 0 0", "walking=0 walk=True run=False speed=7")]
 	[InlineData("Baby", "move 0 0.9", "walking=0.9 walk=True run=False speed=2")]
 	[InlineData("Player", "jump\nmove 0 0.9", " speed=0")]
